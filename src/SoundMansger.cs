@@ -1,0 +1,43 @@
+using UnityEngine;
+
+public class SoundMansger : MonoBehaviour {
+	/// <summary>
+	/// The first copy marks itself and survives scene loads; later copies from reloaded scenes
+	/// destroy themselves.
+	/// </summary>
+	public 	SoundMansger INSTANCE;
+	public GameObject fadeout;
+	string scenename;
+	void Awake () {
+		getinstance ();
+		if(INSTANCE==null){
+			Destroy(gameObject);
+			
+		}
+	}//end of awake function
+
+
+	 public SoundMansger getinstance(){
+		// Reads the instance on the object named "bgmusic", so that object must exist when any
+		// copy wakes.
+		if(GameObject.Find("bgmusic").GetComponent<SoundMansger>().INSTANCE==null){//if it is null then make it the instance
+			INSTANCE=this;
+			DontDestroyOnLoad(gameObject);
+			return INSTANCE;
+
+		}else{
+			return INSTANCE;
+		}//end of if else
+	}
+	public void FadeTransition(string name){
+		GameObject fade=Instantiate(fadeout,Vector3.zero,Quaternion.identity)as GameObject;
+		fade.transform.parent=gameObject.transform;
+		Destroy(fade,2f);
+		scenename=name;
+		// The scene loads at 1 s, midway through the 2 s fade, while the screen is covered.
+		Invoke("changeScene",1f);
+	}
+	void changeScene(){
+		Application.LoadLevel(scenename);
+	}
+}
