@@ -10,6 +10,55 @@ public class ArmTests {
 	}
 
 	[Fact]
+	public void SplashShowsTheCharacterZoomsAndLoadsTheLevel() {
+		foreach (string scene in new[] { "handsplashscene", "throatscenesplash" }) {
+			Host.Start(scene);
+			Camera().gameObject.AddComponent<Animator>().enabled = false;
+			GameObject manager = Obj("charactermanager");
+			var characters = new System.Collections.Generic.List<GameObject> { Obj("a"), Obj("b") };
+			characters[0].SetActive(false);
+			characters[1].SetActive(false);
+			if (scene == "handsplashscene") {
+				manager.AddComponent<HandSplashScene>().characterList = characters;
+			} else {
+				manager.AddComponent<ThroatSceneSplash>().characterList = characters;
+			}
+			characterSelectionScene.CharacterSelected = 2;
+			Host.Run(4.9f);
+			Assert.True(characters[1].activeInHierarchy && !characters[0].activeInHierarchy);
+			Assert.False(UnityEngine.Camera.main.GetComponent<Animator>().enabled);
+			Host.Run(0.2f);
+			Assert.True(UnityEngine.Camera.main.GetComponent<Animator>().enabled);
+			Assert.NotNull(UnityEngine.Camera.main.GetComponent<CCMoveTo>());
+			Host.Run(5.8f);
+			Assert.Equal(scene, Application.loadedLevelName);
+			Host.Run(0.2f);
+			Assert.Equal(scene == "handsplashscene" ? "handxrayscene" : "throatscene", Application.loadedLevelName);
+		}
+	}
+
+	[Fact]
+	public void TappingTheHandShowsTheXrayThenTheSurgery() {
+		Host.Start("handxrayscene");
+		Camera();
+		handXrayscene hand = Tool<handXrayscene>("hand", Sprite("arm"));
+		hand.xray = Obj("xray");
+		GameObject blink = Obj("blink", hand.xray);
+		hand.xray.SetActive(false);
+		Host.Tap(hand.gameObject);
+		Assert.False(hand.GetComponent<SpriteRenderer>().enabled || hand.transform.parent.GetComponent<SpriteRenderer>().enabled);
+		Assert.True(hand.xray.activeInHierarchy);
+		Host.Run(5.9f);
+		Assert.True(blink != null);
+		Host.Run(0.2f);
+		Assert.True(blink == null);
+		Host.Run(1.8f);
+		Assert.Equal("handxrayscene", Application.loadedLevelName);
+		Host.Run(0.1f);
+		Assert.Equal("handsurgeryscene", Application.loadedLevelName);
+	}
+
+	[Fact]
 	public void SurgeryRunsFromTheCottonToTheBandageAndUnlocksLevel2() {
 		Host.Start("handsurgeryscene");
 		PlayerPrefs.SetInt("unlockedlevels", 1);

@@ -74,7 +74,7 @@ namespace UnityEngine {
 		}
 
 		public static void Press(GameObject target) {
-			pointer = ScreenPoint(target.transform.position);
+			pointer = pointerBefore = ScreenPoint(target.transform.position);
 			pressed = target;
 			pressing = true;
 			Frame();
