@@ -26,14 +26,11 @@ public class MoveBabyLegsRandomly : MonoBehaviour {
 			print ("right hand");
 			// Replacing the Animator restarts the clip from its first frame.
 			Destroy(right.GetComponent<Animator>());
-			right.AddComponent<Animator>();
-			right.GetComponent<Animator>().runtimeAnimatorController=righthandanimation;
+			right.AddComponent<Animator>().runtimeAnimatorController=righthandanimation;
 		}else{
 			print ("left hand");
 			Destroy(left.GetComponent<Animator>());
-			left.AddComponent<Animator>();
-			
-			left.GetComponent<Animator>().runtimeAnimatorController=lefthandanimation;
+			left.AddComponent<Animator>().runtimeAnimatorController=lefthandanimation;
 		}//else close
 		float random =(int)Random.Range(mintime,maxtime);
 		Invoke ("movehand", random);

@@ -23,14 +23,11 @@ public class MoveCharacterHandsRandomly : MonoBehaviour {
 			print ("right hand");
 			// A fresh Animator makes the wave play again from the start.
 			Destroy(right.GetComponent<Animator>());
-			right.AddComponent<Animator>();
-			right.GetComponent<Animator>().runtimeAnimatorController=righthandanimation;
+			right.AddComponent<Animator>().runtimeAnimatorController=righthandanimation;
 		}else{
 			print ("left hand");
 			Destroy(left.GetComponent<Animator>());
-			left.AddComponent<Animator>();
-			
-			left.GetComponent<Animator>().runtimeAnimatorController=lefthandanimation;
+			left.AddComponent<Animator>().runtimeAnimatorController=lefthandanimation;
 		}//else close
 		float random =(int)Random.Range(6f,10f);
 		Invoke ("movehand", random);

@@ -104,9 +104,9 @@ public class ThroatSurgeryScene : MonoBehaviour {
 	void Update () 
 	{
 		// Shrinks by 0.01 per frame while the sucker stays on the water, so speed depends on frame
-		// rate; nothing stops the scale from going below zero.
+		// rate; it stops at zero, once the water is gone.
 		if (istriggered) {
-			gameObject.transform.localScale = new Vector2(gameObject.transform.localScale.x-0.01f,gameObject.transform.localScale.y-0.01f);
+			gameObject.transform.localScale = new Vector2(Mathf.Max(0f,gameObject.transform.localScale.x-0.01f),Mathf.Max(0f,gameObject.transform.localScale.y-0.01f));
 		}
 	}
 }

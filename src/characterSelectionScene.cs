@@ -50,9 +50,9 @@ public class characterSelectionScene : MonoBehaviour {
 	private void ShowPopup()
 	{
 		GameObject.Find("doctor").GetComponent<AudioSource>().Play();
+		// The earlier ShowText loop is cancelled, so one loop types at a time, at its 0.075 s step.
+		CancelInvoke("ShowText");
 		if (popuptag == 1) {
-			// ShowPopup always starts a new ShowText loop without cancelling the earlier one, so
-			// after each popup another loop runs and the typing can speed up.
 			Invoke("ShowText",0.075f);
 			GameObject.Find("popup").transform.Find("1").GetComponent<SpriteRenderer>().enabled =true;
 			GameObject.Find("popup").transform.Find("2").GetComponent<SpriteRenderer>().enabled =false;

@@ -215,22 +215,24 @@ public class dragscriptgenaric : MonoBehaviour {
 	}
 	void BabyCheckupTouchEnded()
 	{
-		if (Application.loadedLevelName == "babycheckupscene" && this.gameObject.name == "cotton-bud") {
-			this.GetComponent<AudioSource> ().volume = 0f;
-			GameObject.Find ("character").transform.Find ("bellypoint").GetComponent<SpriteRenderer> ().enabled = false;
-			GameObject rg = GameObject.Find ("character").transform.Find ("red").gameObject;
-			if (rg.GetComponent<SpriteRenderer> ().color.a <= 0f) {
-				Instantiate (particle, Vector2.zero, Quaternion.identity);
-				gameObject.GetComponent<Animator> ().enabled = false;
-				gameObject.GetComponent<BoxCollider2D> ().enabled = false;
-				next.SetActive (true);
-				// Progress is raised only from exactly 5 to 6, so replaying this level never
-				// lowers or skips the stored unlock count.
-				if (PlayerPrefs.GetInt ("unlockedlevels") == 5) {
-					PlayerPrefs.SetInt ("unlockedlevels", 6);
-					PlayerPrefs.Save ();
-				}
-			} 
+		if (Application.loadedLevelName == "babycheckupscene") {
+			if (this.gameObject.name == "cotton-bud") {
+				this.GetComponent<AudioSource> ().volume = 0f;
+				GameObject.Find ("character").transform.Find ("bellypoint").GetComponent<SpriteRenderer> ().enabled = false;
+				GameObject rg = GameObject.Find ("character").transform.Find ("red").gameObject;
+				if (rg.GetComponent<SpriteRenderer> ().color.a <= 0f) {
+					Instantiate (particle, Vector2.zero, Quaternion.identity);
+					gameObject.GetComponent<Animator> ().enabled = false;
+					gameObject.GetComponent<BoxCollider2D> ().enabled = false;
+					next.SetActive (true);
+					// Progress is raised only from exactly 5 to 6, so replaying this level never
+					// lowers or skips the stored unlock count.
+					if (PlayerPrefs.GetInt ("unlockedlevels") == 5) {
+						PlayerPrefs.SetInt ("unlockedlevels", 6);
+						PlayerPrefs.Save ();
+					}
+				} 
+			}
 			if(this.gameObject.name== "injection2"){
 				GameObject.Find ("character").transform.Find ("bellypoint").GetComponent<SpriteRenderer> ().enabled = false;
 			}
@@ -607,8 +609,7 @@ public class dragscriptgenaric : MonoBehaviour {
 		// The Animator is removed and a fresh one added with the minigame controller, instead of
 		// reusing whatever Animator was there.
 		Destroy (GameObject.Find ("thinking").GetComponent<Animator> ());
-		GameObject.Find ("thinking").AddComponent<Animator> ();
-		GameObject.Find ("thinking").GetComponent<Animator> ().runtimeAnimatorController=minigamethinking;
+		GameObject.Find ("thinking").AddComponent<Animator> ().runtimeAnimatorController=minigamethinking;
 	}
 
 }

@@ -123,4 +123,26 @@ public class LevelMapTests {
 			Assert.Equal(scenes[level - 1], SceneManager.GetActiveScene().name);
 		}
 	}
+
+	[Fact]
+	public void EachLineTypesOneCharacterAStep() {
+		Host.Start("characterSelection");
+		Obj("doctor").AddComponent<AudioSource>();
+		GameObject popup = Obj("popup");
+		Sprite("1", popup);
+		Sprite("2", popup);
+		characterSelectionScene dialogue = Obj("dialogue").AddComponent<characterSelectionScene>();
+		dialogue.characterList = new System.Collections.Generic.List<GameObject> { Obj("girl") };
+		Text patient = (dialogue.patienttext = Obj("patienttext")).AddComponent<Text>();
+		Text doctor = (dialogue.doctortext = Obj("doctortext")).AddComponent<Text>();
+		characterSelectionScene.LevelSelected = characterSelectionScene.CharacterSelected = 1;
+		float now = 0;
+		foreach (var (start, line) in new[] { (1f, patient), (5f, doctor), (15f, doctor) }) {
+			Host.Run(start - now);
+			int before = line.text.Length;
+			Host.Run(1.5f);
+			now = start + 1.5f;
+			Assert.InRange(line.text.Length - before, 1.5f / 0.075f - 3, 1.5f / 0.075f + 1);
+		}
+	}
 }

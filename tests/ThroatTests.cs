@@ -90,6 +90,17 @@ public class ThroatTests {
 	}
 
 	[Fact]
+	public void TheWaterNeverShrinksBelowZero() {
+		Host.Start("throatscene");
+		Camera();
+		GameObject water = Character().transform.Find("face").Find("water").gameObject;
+		GameObject sucker = Tool<dragscriptgenaric>("sucker", null, 0, -4).gameObject;
+		sucker.GetComponent<dragscriptgenaric>().xraybutton = Obj("xraybutton");
+		Host.Drag(sucker, new Vector3(0, -2, 0), 3);
+		Assert.Equal(Vector3.zero, water.transform.localScale);
+	}
+
+	[Fact]
 	public void TheLightSwitchTogglesOnRelease() {
 		Host.Start("throatscene");
 		TurnLighton button = Tool<TurnLighton>("switch");
@@ -134,6 +145,7 @@ public class ThroatTests {
 		tool.Add(Lazer(tools));
 		List<Sprite> bubbles = new List<Sprite> { new Sprite(), new Sprite(), new Sprite(), new Sprite(), new Sprite() };
 		foreach (dragscriptgenaric t in tool) {
+			t.minigamethinking = new RuntimeAnimatorController();
 			t.particle = particle;
 			t.thinkingList = bubbles;
 			if (t != tool[0]) { t.GetComponent<BoxCollider2D>().enabled = false; }
@@ -157,6 +169,8 @@ public class ThroatTests {
 
 		Host.Press(tool[0].gameObject);
 		Assert.Same(bubbles[0], thinking.sprite);
+		Host.Run(0.01f);
+		Assert.Same(tool[0].minigamethinking, thinking.GetComponent<Animator>().runtimeAnimatorController);
 		for (int i = 0; i < 4; i++) {
 			Host.Move(new Vector3(i * 2 - 3, 0, 0));
 			Host.Run(0.25f);

@@ -295,6 +295,7 @@ namespace UnityEngine {
 		}
 
 		static void SendAll(GameObject go, string message, params object[] args) {
+			if (!go.activeInHierarchy) { return; }
 			foreach (Component c in go.components.ToArray()) {
 				if (c is MonoBehaviour && !c.destroyed) { Send((MonoBehaviour)c, message, args); }
 			}
