@@ -38,13 +38,17 @@ namespace GoogleMobileAds.Api {
 		public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
 
 		public InterstitialAd(string adUnitId) { this.adUnitId = adUnitId; }
-		public void LoadAd(AdRequest request) {
-			loaded = !string.IsNullOrEmpty(adUnitId);
-			if (loaded) {
-				if (OnAdLoaded != null) { OnAdLoaded(this, EventArgs.Empty); }
-			} else if (OnAdFailedToLoad != null) {
-				OnAdFailedToLoad(this, new AdFailedToLoadEventArgs { Message = "No ad unit id" });
+		public void LoadAd(AdRequest request) { loaded = Load(this, adUnitId, OnAdLoaded, OnAdFailedToLoad); }
+		/// <summary>
+		/// A load with an ad unit id succeeds; without one it fails.
+		/// </summary>
+		internal static bool Load(object ad, string adUnitId, EventHandler<EventArgs> loaded, EventHandler<AdFailedToLoadEventArgs> failed) {
+			if (string.IsNullOrEmpty(adUnitId)) {
+				if (failed != null) { failed(ad, new AdFailedToLoadEventArgs { Message = "No ad unit id" }); }
+				return false;
 			}
+			if (loaded != null) { loaded(ad, EventArgs.Empty); }
+			return true;
 		}
 		public bool IsLoaded() { return loaded; }
 		public void Show() {
@@ -70,12 +74,7 @@ namespace GoogleMobileAds.Api {
 			}
 		}
 		public void LoadAd(AdRequest request, string adUnitId) {
-			loaded = !string.IsNullOrEmpty(adUnitId);
-			if (loaded) {
-				if (OnAdLoaded != null) { OnAdLoaded(this, EventArgs.Empty); }
-			} else if (OnAdFailedToLoad != null) {
-				OnAdFailedToLoad(this, new AdFailedToLoadEventArgs { Message = "No ad unit id" });
-			}
+			loaded = InterstitialAd.Load(this, adUnitId, OnAdLoaded, OnAdFailedToLoad);
 		}
 		public bool IsLoaded() { return loaded; }
 		public void Show() {

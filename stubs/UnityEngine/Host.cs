@@ -215,7 +215,7 @@ namespace UnityEngine {
 			calls.Add(new Call { target = target, method = method, due = time + delay });
 		}
 		internal static void CancelInvoke(MonoBehaviour target, string method) {
-			calls.RemoveAll(c => c.target == target && c.method == method);
+			calls.RemoveAll(c => ReferenceEquals(c.target, target) && c.method == method);
 		}
 
 		internal static void Destroy(Object target, float delay) {
@@ -233,7 +233,7 @@ namespace UnityEngine {
 				}
 				c.gameObject.components.Remove(c);
 				c.destroyed = true;
-				calls.RemoveAll(call => call.target == c);
+				calls.RemoveAll(call => ReferenceEquals(call.target, c));
 				return;
 			}
 			if (go.activeInHierarchy) { Disable(go); }
@@ -242,8 +242,8 @@ namespace UnityEngine {
 			foreach (Component c in go.components) { c.destroyed = true; }
 			go.destroyed = true;
 			objects.Remove(go);
-			calls.RemoveAll(call => call.target.gameObject == go);
-			touching.RemoveWhere(pair => pair.Item1.gameObject == go || pair.Item2.gameObject == go);
+			calls.RemoveAll(call => ReferenceEquals(call.target.gameObject, go));
+			touching.RemoveWhere(pair => ReferenceEquals(pair.Item1.gameObject, go) || ReferenceEquals(pair.Item2.gameObject, go));
 		}
 
 		/// <summary>
