@@ -42,6 +42,10 @@ public class Dressupscene : MonoBehaviour {
 			// Yields 0, 1 or 2; it picks the character and later the matching frame sprite.
 			randomnumer %= 3 ;
 			characterList[randomnumer].gameObject.SetActive(true);
+			// Each visit starts with no category chosen.
+			flagshirt = false;
+			flagglasses = false ;
+			flagtoys = false ;
 			// Only character 0 must pick a nikar before the next button appears; others count it
 			// as done.
 			if(randomnumer==0){

@@ -2,8 +2,9 @@ using UnityEngine;
 
 /// <summary>
 /// The hand surgery scene's drop spots, told apart by GameObject name together with the name of the
-/// tool entering the trigger. A correct drop pins the tool by removing its dragscriptgenaric, hides
-/// the spot's point, and unlocks the next tool under "tools". The chain runs pickers, bone catchers,
+/// tool entering the trigger. A correct drop hides the spot's point and unlocks the next tool under
+/// "tools"; the pickers, bone catchers and needle are pinned there by removing their
+/// dragscriptgenaric, while the glue goes back to its place. The chain runs pickers, bone catchers,
 /// glue, needle and cotton; bandich, shown once the scar is clean, ends the level.
 /// </summary>
 public class HandSurgeryScene : MonoBehaviour {

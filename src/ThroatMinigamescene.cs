@@ -18,6 +18,8 @@ public class ThroatMinigamescene : MonoBehaviour {
 	private void OnTriggerEnter2D(Collider2D c)
 	{
 		if (gameObject.name == "lazerdirt" && c.gameObject.name == "lazercollider") {
+			// The collider goes off on the hit, so a spot still burning is not counted again.
+			GetComponent<BoxCollider2D>().enabled=false;
 			Instantiate (smokeparticle, transform.position, Quaternion.identity);
 			// Destroy is delayed one second so the audio source on this object can still play its
 			// sound.

@@ -111,6 +111,7 @@ public class characterSelectionScene : MonoBehaviour {
 	}
 	private void hidepopups()
 	{
+		CancelInvoke("ShowText");
 		patienttext.GetComponent<Text>().text = string.Empty;
 		doctortext.GetComponent<Text>().text = string.Empty;
 		GameObject.Find("popup").transform.Find("1").GetComponent<SpriteRenderer>().enabled =false;
@@ -142,7 +143,7 @@ public class characterSelectionScene : MonoBehaviour {
 	private void ShowText()
 	{
 		// At the end the index stays clamped, but the loop keeps calling itself every 0.075 s
-		// without adding text, until the scene changes.
+		// without adding text, until hidepopups stops it.
 		if (index >= texttoshow.Length) {
 			index = texttoshow.Length - 1;
 		} else {

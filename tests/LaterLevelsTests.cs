@@ -217,10 +217,11 @@ public class LaterLevelsTests {
 			Host.Run(0.1f);
 			int chosen = manager.characterList.FindIndex(girl => girl.activeInHierarchy);
 			Assert.Single(manager.characterList, girl => girl.activeInHierarchy);
-			Host.Tap(button["dress"]);
-			Sprite dress = character.transform.Find("dress").GetComponent<SpriteRenderer>().sprite;
 			Host.Tap(button["glasses"]);
 			Host.Tap(button["toys"]);
+			Assert.False(next.activeInHierarchy);
+			Host.Tap(button["dress"]);
+			Sprite dress = character.transform.Find("dress").GetComponent<SpriteRenderer>().sprite;
 			Assert.Equal(chosen != 0, next.activeInHierarchy);
 			Host.Tap(button["nikar"]);
 			Assert.True(next.activeInHierarchy);
@@ -234,10 +235,11 @@ public class LaterLevelsTests {
 			Assert.True(frame.activeInHierarchy && !button["camera"].activeInHierarchy);
 			Assert.False(button["dress"].GetComponent<BoxCollider2D>().enabled);
 			first |= chosen == 0;
-			other |= chosen != 0;
+			// A later visit with another character shows that no choice carries over.
+			other |= chosen != 0 && round > 0;
 		}
 		Assert.True(first && other);
-		Assert.NotEmpty(Directory.GetFiles(Path.Combine(pictures, "CelebrityPregnancy"), "screenshot*.png"));
+		Assert.NotEmpty(Directory.GetFiles(Assert.Single(Directory.GetDirectories(pictures)), "screenshot*.png"));
 	}
 
 	[Fact]

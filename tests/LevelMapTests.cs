@@ -116,8 +116,10 @@ public class LevelMapTests {
 			Host.Run(doorTimes[level - 1] - 6.5f);
 			Assert.False(popup.transform.Find("2").GetComponent<SpriteRenderer>().enabled);
 			Assert.Equal(2f, cam.orthographicSize);
+			Host.Run(0.5f);
+			Assert.Equal("", patient.text + doctor.text);
 			Assert.False(GameObject.Find("dooropen1").GetComponent<SpriteRenderer>().enabled);
-			Host.Run(1);
+			Host.Run(0.5f);
 			Assert.True(GameObject.Find("dooropen1").GetComponent<SpriteRenderer>().enabled);
 			Host.Run(1);
 			Assert.Equal(scenes[level - 1], SceneManager.GetActiveScene().name);

@@ -121,12 +121,24 @@ public class ThroatTests {
 		Sprite("1", lazer.gameObject);
 		Obj("lazercollider", lazer.gameObject).AddComponent<BoxCollider2D>();
 		for (int i = 0; i < 3; i++) {
-			ThroatMinigamescene dirt = Tool<ThroatMinigamescene>("lazerdirt", null, -5, 3);
+			ThroatMinigamescene dirt = Tool<ThroatMinigamescene>("lazerdirt", null, i * 2 - 5, 3);
 			dirt.particle = dirt.smokeparticle = particle;
 		}
 		Obj("dark-surface").AddComponent<Animator>().enabled = false;
 		Music();
 		return lazer;
+	}
+
+	/// <summary>
+	/// Moves the held laser onto the spots at these x, coming from above each.
+	/// </summary>
+	static void PassLaser(params float[] spots) {
+		foreach (float x in spots) {
+			Host.Move(new Vector3(x, 6, 0));
+			Host.Run(0.1f);
+			Host.Move(new Vector3(x, 3, 0));
+			Host.Run(0.1f);
+		}
 	}
 
 	[Fact]
@@ -190,8 +202,9 @@ public class ThroatTests {
 		Assert.Equal(Color.gray, tool[3].GetComponent<SpriteRenderer>().color);
 		Host.Press(tool[4].gameObject);
 		Assert.Same(bubbles[4], thinking.sprite);
-		Host.Move(new Vector3(-5, 3, 0));
-		Host.Run(0.1f);
+		PassLaser(-5, -5, -3);
+		Assert.NotEqual(Color.gray, tool[4].GetComponent<SpriteRenderer>().color);
+		PassLaser(-1);
 		Host.Release();
 		Assert.Equal(Color.gray, tool[4].GetComponent<SpriteRenderer>().color);
 		Assert.True(GameObject.Find("dark-surface").GetComponent<Animator>().enabled);
@@ -209,7 +222,9 @@ public class ThroatTests {
 		Sprite("thinking").AddComponent<Animator>();
 		dragscriptgenaric lazer = Lazer(Obj("tools"));
 		lazer.thinkingList = new List<Sprite> { null, null, null, null, null };
-		Host.Drag(lazer.gameObject, new Vector3(-5, 3, 0), 0.1f);
+		Host.Press(lazer.gameObject);
+		PassLaser(-5, -3, -1);
+		Host.Release();
 		Assert.Equal(Color.gray, lazer.GetComponent<SpriteRenderer>().color);
 		Assert.Equal(4, PlayerPrefs.GetInt("unlockedlevels"));
 	}

@@ -25,7 +25,6 @@ namespace GoogleMobileAds.Api {
 	}
 
 	public class Reward : EventArgs {
-		public string Type;
 		public double Amount;
 	}
 
@@ -83,7 +82,7 @@ namespace GoogleMobileAds.Api {
 			loaded = false;
 			if (OnAdOpening != null) { OnAdOpening(this, EventArgs.Empty); }
 			if (OnAdStarted != null) { OnAdStarted(this, EventArgs.Empty); }
-			if (OnAdRewarded != null) { OnAdRewarded(this, new Reward { Type = "coins", Amount = 1 }); }
+			if (OnAdRewarded != null) { OnAdRewarded(this, new Reward { Amount = 1 }); }
 			if (OnAdClosed != null) { OnAdClosed(this, EventArgs.Empty); }
 		}
 	}
