@@ -51,6 +51,11 @@ public class LevelSelection : MonoBehaviour {
 	/// </summary>
 	void OnMouseUp(){
 	transform.localScale=new Vector3(1,1,1);
+		// A drag that ends off the button only scrolls the map; no level is selected.
+		Vector2 touchPos=Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x,Input.mousePosition.y,10));
+		if(!GetComponent<BoxCollider2D>().OverlapPoint(touchPos)){
+			return;
+		}
 
 		string levelid=gameObject.name;
 		levelselected= int.Parse(levelid);

@@ -25,11 +25,11 @@ public class MoveBabyLegsRandomly : MonoBehaviour {
 		if(val==1){
 			print ("right hand");
 			// Replacing the Animator restarts the clip from its first frame.
-			Destroy(right.GetComponent<Animator>());
+			DestroyImmediate(right.GetComponent<Animator>());
 			right.AddComponent<Animator>().runtimeAnimatorController=righthandanimation;
 		}else{
 			print ("left hand");
-			Destroy(left.GetComponent<Animator>());
+			DestroyImmediate(left.GetComponent<Animator>());
 			left.AddComponent<Animator>().runtimeAnimatorController=lefthandanimation;
 		}//else close
 		float random =(int)Random.Range(mintime,maxtime);

@@ -22,11 +22,11 @@ public class MoveCharacterHandsRandomly : MonoBehaviour {
 		if(val==1){
 			print ("right hand");
 			// A fresh Animator makes the wave play again from the start.
-			Destroy(right.GetComponent<Animator>());
+			DestroyImmediate(right.GetComponent<Animator>());
 			right.AddComponent<Animator>().runtimeAnimatorController=righthandanimation;
 		}else{
 			print ("left hand");
-			Destroy(left.GetComponent<Animator>());
+			DestroyImmediate(left.GetComponent<Animator>());
 			left.AddComponent<Animator>().runtimeAnimatorController=lefthandanimation;
 		}//else close
 		float random =(int)Random.Range(6f,10f);

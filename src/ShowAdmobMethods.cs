@@ -177,6 +177,8 @@ public class ShowAdmobMethods : MonoBehaviour {
 	public static void HandleInterstitialClosed(object sender, System.EventArgs args)
 	{
 		LogDebug(AD_TAG + "InterstitialClosed event received");
+		// The closed ad is released before the next one is built.
+		interstitial.Destroy();
 		// RequestInterstitial builds and subscribes a new ad object, using the ID saved in Start.
 		RequestInterstitial(interstitialID);
 	}

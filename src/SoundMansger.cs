@@ -3,14 +3,14 @@ using UnityEngine;
 public class SoundMansger : MonoBehaviour {
 	/// <summary>
 	/// The first copy marks itself and survives scene loads; later copies from reloaded scenes
-	/// destroy themselves.
+	/// destroy themselves. Static, so every copy checks the one mark.
 	/// </summary>
-	public 	SoundMansger INSTANCE;
+	public 	static SoundMansger INSTANCE;
 	public GameObject fadeout;
 	string scenename;
 	void Awake () {
 		getinstance ();
-		if(INSTANCE==null){
+		if(INSTANCE!=this){
 			Destroy(gameObject);
 			
 		}
@@ -18,9 +18,7 @@ public class SoundMansger : MonoBehaviour {
 
 
 	 public SoundMansger getinstance(){
-		// Reads the instance on the object named "bgmusic", so that object must exist when any
-		// copy wakes.
-		if(GameObject.Find("bgmusic").GetComponent<SoundMansger>().INSTANCE==null){//if it is null then make it the instance
+		if(INSTANCE==null){//if it is null then make it the instance
 			INSTANCE=this;
 			DontDestroyOnLoad(gameObject);
 			return INSTANCE;

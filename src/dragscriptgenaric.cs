@@ -12,8 +12,8 @@ public class dragscriptgenaric : MonoBehaviour {
 
 	public bool isdraggging = false;
 	/// <summary>
-	/// Static, so the count is shared by every instance and survives a scene reload. It is set back
-	/// to 0 only when the shower finishes.
+	/// Static, so the count is shared by every instance. It is set back to 0 when the shower
+	/// finishes and when the minigame starts.
 	/// </summary>
 	public static int showdirtcount=0;
 	private Vector3 startpoint;
@@ -47,6 +47,9 @@ public class dragscriptgenaric : MonoBehaviour {
 		if (Application.loadedLevelName == "babycordscene") {
 			// In the cord scene, any list assigned in the inspector is replaced with an empty one.
 			pointerList=new List<GameObject>();
+		}
+		if (Application.loadedLevelName == "throatminigame") {
+			showdirtcount=0;
 		}
 	}
 	
@@ -521,7 +524,9 @@ public class dragscriptgenaric : MonoBehaviour {
 							bump.SetActive (false);
 							gameObject.GetComponent<SpriteRenderer> ().enabled = false;
 							// Removing the script and collider mid-drag ends this tool's
-							// interaction for good. The cutter then takes over.
+							// interaction for good, so OnMouseUp won't clear the eyes' drag flag;
+							// it is cleared here. The cutter then takes over.
+							eyeBallController.isdragging = false;
 							Destroy (gameObject.GetComponent<dragscriptgenaric> ());
 							Destroy (gameObject.GetComponent<BoxCollider2D> ());
 							cutter.SetActive (true);
@@ -608,7 +613,7 @@ public class dragscriptgenaric : MonoBehaviour {
 		GameObject.Find ("thinking").GetComponent<SpriteRenderer>().enabled=true;
 		// The Animator is removed and a fresh one added with the minigame controller, instead of
 		// reusing whatever Animator was there.
-		Destroy (GameObject.Find ("thinking").GetComponent<Animator> ());
+		DestroyImmediate (GameObject.Find ("thinking").GetComponent<Animator> ());
 		GameObject.Find ("thinking").AddComponent<Animator> ().runtimeAnimatorController=minigamethinking;
 	}
 

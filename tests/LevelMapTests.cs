@@ -45,6 +45,11 @@ public class LevelMapTests {
 			button.ambulance1 = new Sprite();
 			button.ambulance2 = new Sprite();
 			characterSelectionScene.CharacterSelected = 0;
+			Host.Press(button.gameObject);
+			Host.Move(new Vector3(5, 3, 0));
+			Host.Release();
+			Assert.True(button.GetComponent<BoxCollider2D>().enabled);
+			Assert.Equal(1, button.transform.localScale.x);
 			Host.Tap(button.gameObject);
 			Assert.False(button.GetComponent<BoxCollider2D>().enabled);
 			Host.Run(9);

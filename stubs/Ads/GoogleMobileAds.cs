@@ -50,6 +50,10 @@ namespace GoogleMobileAds.Api {
 			return true;
 		}
 		public bool IsLoaded() { return loaded; }
+		/// <summary>
+		/// Releases the ad; it no longer shows.
+		/// </summary>
+		public void Destroy() { loaded = false; }
 		public void Show() {
 			if (!loaded) { return; }
 			Console.WriteLine("AdMob interstitial shows");

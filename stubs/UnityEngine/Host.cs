@@ -223,7 +223,7 @@ namespace UnityEngine {
 			removals.Add(new Removal { target = target, due = time + delay });
 		}
 
-		static void Remove(Object target) {
+		internal static void Remove(Object target) {
 			if (target == null) { return; }
 			GameObject go = target as GameObject;
 			if (go == null) {

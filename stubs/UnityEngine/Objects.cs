@@ -23,6 +23,7 @@ namespace UnityEngine {
 		public static bool operator !=(Object a, Object b) { return !(a == b); }
 
 		public static void Destroy(Object obj, float t = 0f) { Host.Destroy(obj, t); }
+		public static void DestroyImmediate(Object obj) { Host.Remove(obj); }
 		public static void DontDestroyOnLoad(Object target) {
 			GameObject go = target as GameObject ?? ((Component)target).gameObject;
 			go.kept = true;
@@ -197,6 +198,10 @@ namespace UnityEngine {
 				return new Bounds(transform.position, new Vector3(Math.Abs(s.x), Math.Abs(s.y), 0));
 			}
 		}
+		/// <summary>
+		/// Whether the point lies in the box, whatever its depth.
+		/// </summary>
+		public bool OverlapPoint(Vector2 point) { return bounds.Contains(new Vector3(point.x, point.y, transform.position.z)); }
 	}
 	public class BoxCollider2D : Collider2D { }
 
