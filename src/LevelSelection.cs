@@ -30,7 +30,6 @@ public class LevelSelection : MonoBehaviour {
 		// Only the object named "scrollview" scrolls; level buttons share this script but skip the
 		// drag.
 		if(isdragging&&gameObject.name=="scrollview"){
-			Vector2 touchPos= 	Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x,Input.mousePosition.y,10));
 			Touch tou=Input.GetTouch(0);
 			
 			// Scrolls vertically by touch delta, 0.03 world units per pixel, kept within

@@ -10,7 +10,7 @@ public class MoveInjectiontrayOut : MonoBehaviour {
 	/// ends.
 	/// </summary>
 	void Movetray(){
-		gameObject.transform.gameObject.AddComponent<CCMoveTo>().create(new Vector3(7.0f,0.0f,0.0f),1.0f,false);
+		gameObject.AddComponent<CCMoveTo>().create(new Vector3(7.0f,0.0f,0.0f),1.0f,false);
 		Invoke("changeScene",1.1f);
 		}
 	void changeScene(){

@@ -14,7 +14,6 @@ public class MovehandForever : MonoBehaviour {
 	void movehand(){
 	Destroy(this.GetComponent<CCMoveTo>());
 	transform.localPosition=startpoint;
-		Vector3 current=this.GetComponent<Transform>().localPosition;
 		float time=1;
 			gameObject.AddComponent<CCMoveTo>().create(movepoint,time,true);
 		
