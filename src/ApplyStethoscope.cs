@@ -4,7 +4,7 @@
  * trigger. A correct drop pins the tool by removing or disabling its dragscriptgenaric, hides the
  * spot marker, and then, at once or after an Invoke delay, re-enables the Animator and
  * BoxCollider2D of the next tool under "tools". The chain runs stethoscope, injection, ECG node,
- * tube, scanner, and separately drip, tape, oxygen. The static flags flagcream and flacamera carry
+ * tube, scanner, and separately drip, tape, oxygen. The static flags flagcream and flagcamera carry
  * state between instances: cream growth in Update, and the camera zoom before the scene load.
  */
 using UnityEngine;
@@ -28,7 +28,7 @@ public class ApplyStethoscope : MonoBehaviour {
 	/// Static so every instance's Update sees it; set when the scanner leaves the stomach and
 	/// cleared in ChangeScene, it drives the babytvcamera zoom.
 	/// </summary>
-	private static bool flacamera=false;
+	private static bool flagcamera=false;
 	public GameObject watch;
 	public GameObject particle;
 	/// <summary>
@@ -156,10 +156,10 @@ public class ApplyStethoscope : MonoBehaviour {
 		if(gameObject.name=="stomachrect" && col.gameObject.name=="scaner"){
 			GameObject.Find("babytvcamera").GetComponent<Camera>().enabled=true;
 			// Any earlier mover is removed before a new one pans babytvcamera to (-2.43, 0.77,
-			// -10) over 2 seconds, while flacamera lets Update shrink its orthographic size.
+			// -10) over 2 seconds, while flagcamera lets Update shrink its orthographic size.
 			Destroy(GameObject.Find("babytvcamera").GetComponent<CCMoveTo>());
 			GameObject.Find("babytvcamera").AddComponent<CCMoveTo>().create(new Vector3(-2.43f,.77f,-10),2f,false);
-			flacamera=true;
+			flagcamera=true;
 			// The load fires as the 2-second pan ends.
 			Invoke("ChangeScene",2f);
 		}
@@ -167,7 +167,7 @@ public class ApplyStethoscope : MonoBehaviour {
 	void ChangeScene(){
 		// Static fields outlive a scene load, so clearing it here keeps the zoom from resuming
 		// when this script runs again.
-		flacamera=false;
+		flagcamera=false;
 		Application.LoadLevel ("babysearchscene");
 	}
 	void StethoSceneCompleted(){
@@ -211,7 +211,7 @@ public class ApplyStethoscope : MonoBehaviour {
 		}
 		// Each running instance takes 0.25 units per second off the size, so one instance removes
 		// about 0.5 in the 2 seconds before ChangeScene; the test stops it at 2.
-		if(flacamera==true && GameObject.Find ("babytvcamera").GetComponent<Camera>().orthographicSize>2){
+		if(flagcamera==true && GameObject.Find ("babytvcamera").GetComponent<Camera>().orthographicSize>2){
 			GameObject.Find("babytvcamera").GetComponent<Camera>().orthographicSize=GameObject.Find("babytvcamera").GetComponent<Camera>().orthographicSize-Time.deltaTime*.25f;
 		}
 

@@ -30,11 +30,11 @@ public class LevelSelection : MonoBehaviour {
 		// Only the object named "scrollview" scrolls; level buttons share this script but skip the
 		// drag.
 		if(isdragging&&gameObject.name=="scrollview"){
-			Touch tou=Input.GetTouch(0);
+			Touch touch=Input.GetTouch(0);
 			
 			// Scrolls vertically by touch delta, 0.03 world units per pixel, kept within
 			// -2.2..2.2; x is always pinned to 0.
-			transform.position=new Vector2(0,Mathf.Clamp(transform.position.y+ (tou.deltaPosition.y*0.03f),-2.2f,2.2f));
+			transform.position=new Vector2(0,Mathf.Clamp(transform.position.y+ (touch.deltaPosition.y*0.03f),-2.2f,2.2f));
 		}
 	
 	}

@@ -32,10 +32,10 @@ public class RBCMiniGame : MonoBehaviour {
 		// cell's name.
 		val=val%3;
 
-		GameObject obj=BloodCells[val];
+		GameObject cellprefab=BloodCells[val];
 
 		
-		GameObject cell=Instantiate (obj,GetRandomPoint(),Quaternion.identity) as GameObject;
+		GameObject cell=Instantiate (cellprefab,GetRandomPoint(),Quaternion.identity) as GameObject;
 		Invoke("CreateBloodCells",0.2f);
 		cell.gameObject.name=val.ToString();
 		

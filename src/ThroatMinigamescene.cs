@@ -11,7 +11,7 @@ public class ThroatMinigamescene : MonoBehaviour {
 	/// reset to zero only when its step completes.
 	/// </summary>
 	static int count = 0;
-	static int pikercount = 0;
+	static int pickercount = 0;
 	static int vacumedirtcount = 0;
 	static int gelcount = 0;
 	public GameObject particle;
@@ -80,11 +80,11 @@ public class ThroatMinigamescene : MonoBehaviour {
 			c.transform.Find("kanta").GetComponent<SpriteRenderer>().enabled = false;
 			transform.Find("kanta").GetComponent<SpriteRenderer>().enabled = true;
 			transform.Find("kanta").GetComponent<SpriteRenderer>().sprite = c.transform.Find("kanta").GetComponent<SpriteRenderer>().sprite;
-			pikercount++;
+			pickercount++;
 			// Eight items moved to the tray finish the picker step and enable the tube tool.
-			if(pikercount>=8)
+			if(pickercount>=8)
 			{
-				pikercount=0;
+				pickercount=0;
 				c.GetComponent<SpriteRenderer>().color = Color.gray;
 				Destroy(c.GetComponent<dragscriptgenaric>());
 				c.transform.position = new Vector2(-0.93f,-3.55f);

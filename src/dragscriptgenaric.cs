@@ -207,11 +207,11 @@ public class dragscriptgenaric : MonoBehaviour {
 		if (Application.loadedLevelName == "babycheckupscene" && this.gameObject.name == "cotton-bud") {
 			GameObject point = GameObject.Find ("character").transform.Find ("bellypoint").gameObject;
 			if (this.GetComponent<BoxCollider2D> ().bounds.Contains (point.transform.position)) {
-				GameObject rg = GameObject.Find ("character").transform.Find ("red").gameObject;
-				if (rg.GetComponent<SpriteRenderer> ().color.a > 0f) {
+				GameObject red = GameObject.Find ("character").transform.Find ("red").gameObject;
+				if (red.GetComponent<SpriteRenderer> ().color.a > 0f) {
 					// The cloth fades 0.01 alpha per drag frame while over the point, so going
 					// from full to clear takes about 100 frames.
-					rg.GetComponent<SpriteRenderer> ().color = new Color (1f, 1f, 1f, rg.GetComponent<SpriteRenderer> ().color.a - 0.01f);
+					red.GetComponent<SpriteRenderer> ().color = new Color (1f, 1f, 1f, red.GetComponent<SpriteRenderer> ().color.a - 0.01f);
 				}
 			}
 		}
@@ -222,8 +222,8 @@ public class dragscriptgenaric : MonoBehaviour {
 			if (this.gameObject.name == "cotton-bud") {
 				this.GetComponent<AudioSource> ().volume = 0f;
 				GameObject.Find ("character").transform.Find ("bellypoint").GetComponent<SpriteRenderer> ().enabled = false;
-				GameObject rg = GameObject.Find ("character").transform.Find ("red").gameObject;
-				if (rg.GetComponent<SpriteRenderer> ().color.a <= 0f) {
+				GameObject red = GameObject.Find ("character").transform.Find ("red").gameObject;
+				if (red.GetComponent<SpriteRenderer> ().color.a <= 0f) {
 					Instantiate (particle, Vector2.zero, Quaternion.identity);
 					gameObject.GetComponent<Animator> ().enabled = false;
 					gameObject.GetComponent<BoxCollider2D> ().enabled = false;
@@ -446,9 +446,9 @@ public class dragscriptgenaric : MonoBehaviour {
 			if (gameObject.name == "sucker") {
 				this.GetComponent<AudioSource> ().volume = 0f;
 				GameObject.Find("character").transform.Find ("waterpoint").GetComponent<SpriteRenderer> ().enabled= false;
-				float ws=GameObject.Find ("character").transform.Find ("face").transform.Find ("water").transform.localScale.y;
+				float waterscale=GameObject.Find ("character").transform.Find ("face").transform.Find ("water").transform.localScale.y;
 				// The sucker finishes once the water's y scale drops below 0.1.
-				if(ws<0.1){
+				if(waterscale<0.1){
 					gameObject.GetComponent<SpriteRenderer>().color=Color.gray;
 					Destroy (gameObject.GetComponent<dragscriptgenaric> ());
 					xraybutton.SetActive (true);
